@@ -76,9 +76,10 @@ namespace UnityEngine
                 script.started = true;
                 Send(script, "Start");
             }
-            var overlaps = (from trigger in Live<BoxCollider2D>()
+            var colliders = Live<BoxCollider2D>();
+            var overlaps = (from trigger in colliders
                             where trigger.isTrigger
-                            from other in Live<BoxCollider2D>()
+                            from other in colliders
                             where other != trigger && trigger.Overlaps(other)
                             select (trigger, other)).ToList();
             foreach (var pair in overlaps)
