@@ -9,6 +9,7 @@ public class Collection : MonoBehaviour
     public Movement thePlayer;
     public bool objectGone;
     public int scoreVal = 1;
+    public bool playerInside;
     
     // Start is called before the first frame update
     void Start()
@@ -27,12 +28,14 @@ public class Collection : MonoBehaviour
         }
     }
 
-    void OnTriggerStay2D(Collider2D other)
+    // The key is read every frame, as a frame may have no physics step; the triggers only tell
+    // whether the player is in the box.
+    void Update()
     {
         // The flag keeps a second press from scoring the same item twice after it is destroyed.
         if(objectGone == false)
         {
-            if(other.tag == "Player")
+            if(playerInside)
             {
                 if(Input.GetKeyDown("x"))
                 {
@@ -46,5 +49,21 @@ public class Collection : MonoBehaviour
             }
         }
         
+    }
+
+    void OnTriggerStay2D(Collider2D other)
+    {
+        if(other.tag == "Player")
+        {
+            playerInside = true;
+        }
+    }
+
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if(other.tag == "Player")
+        {
+            playerInside = false;
+        }
     }
 }

@@ -9,6 +9,7 @@ public class TextAnimation : MonoBehaviour
     public int myCounter;
     public float myTimer;
     public bool textOver;
+    public bool inTrigger;
 
     void Start()
     {
@@ -34,6 +35,16 @@ public class TextAnimation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // The key is read every frame, as a frame may have no physics step or several.
+        if(inTrigger)
+        {
+            ChangeText();
+            // Releasing the key moves to the next step; the press itself triggers ChangeText.
+            if(Input.GetKeyUp("x"))
+            {
+                myCounter += 1;
+            }
+        }
         // After 13 releases, the dialogue object is removed 5 seconds later.
         if(myCounter >= 13)
         {
@@ -50,17 +61,16 @@ public class TextAnimation : MonoBehaviour
 
     }
     /// <summary>
-    /// Input is read only on physics steps while something remains in the trigger, and there is no
-    /// tag check here.
+    /// Input is read only while something remains in the trigger, and there is no tag check here.
     /// </summary>
     void OnTriggerStay2D(Collider2D other)
     {
-        ChangeText();
-        // Releasing the key moves to the next step; the press itself triggers ChangeText.
-        if(Input.GetKeyUp("x"))
-        {
-            myCounter += 1;
-        }
+        inTrigger = true;
+    }
+
+    void OnTriggerExit2D(Collider2D other)
+    {
+        inTrigger = false;
     }
     /// <summary>
     /// These tests use &gt;=, so each press runs every branch up to the counter. Each branch

@@ -66,6 +66,14 @@ public class GameTests
         Assert.Null(Find("Item 5"));
         Assert.Equal(1, Score);
         Assert.True(sound.isPlaying);
+        // Only inside the box, but also on a frame with no physics step.
+        Run(180, "right");
+        Press();
+        Assert.Equal(1, Score);
+        Run(60, "left");
+        Engine.physicsSteps = 0;
+        Press();
+        Assert.Equal(2, Score);
     }
 
     [Fact]
@@ -178,7 +186,12 @@ public class GameTests
         Assert.False(Shown("Guide text2"));
         Run(120, "up");
         Run(180, "right");
-        PressThrough(lines);
+        PressThrough(lines[..5]);
+        // Frames with several physics steps, then with none.
+        Engine.physicsSteps = 2;
+        PressThrough(lines[4..10]);
+        Engine.physicsSteps = 0;
+        PressThrough(lines[9..]);
         AssertSwitchedOffAfter("Guide", 300);
     }
 

@@ -51,8 +51,11 @@ namespace UnityEngine
         internal static readonly List<Object> doomed = new List<Object>();
         static readonly List<(MonoBehaviour owner, IEnumerator routine, int frame)> coroutines =
             new List<(MonoBehaviour, IEnumerator, int)>();
-        static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+        static HashSet<(BoxCollider2D trigger, BoxCollider2D other)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
         static int frame;
+
+        /// <summary>Physics steps in each frame: 1, unless the host asks for none or several, as Unity's fixed step gives.</summary>
+        public static int physicsSteps = 1;
 
         /// <summary>Forgets every object, routine and key, as before a new scene.</summary>
         public static void Clear()
@@ -63,9 +66,10 @@ namespace UnityEngine
             touching.Clear();
             Input.held.Clear();
             Input.before.Clear();
+            physicsSteps = 1;
         }
 
-        /// <summary>Runs one frame with the given keys held: Start, triggers, Update, coroutines, Destroy.</summary>
+        /// <summary>Runs one frame with the given keys held: Start, triggers at each physics step, Update, coroutines, Destroy.</summary>
         public static void Frame(params string[] keys)
         {
             frame++;
@@ -77,15 +81,21 @@ namespace UnityEngine
                 Send(script, "Start");
             }
             var colliders = Live<BoxCollider2D>();
-            var overlaps = (from trigger in colliders
-                            where trigger.isTrigger
-                            from other in colliders
-                            where other != trigger && trigger.Overlaps(other)
-                            select (trigger, other)).ToList();
-            foreach (var pair in overlaps)
-                foreach (var script in pair.trigger.gameObject.components.OfType<MonoBehaviour>())
-                    Send(script, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D", pair.other);
-            touching = overlaps.ToHashSet();
+            for (int step = 0; step < physicsSteps; step++)
+            {
+                var overlaps = (from trigger in colliders
+                                where trigger.isTrigger
+                                from other in colliders
+                                where other != trigger && trigger.Overlaps(other)
+                                select (trigger, other)).ToList();
+                foreach (var pair in overlaps)
+                    foreach (var script in pair.trigger.gameObject.components.OfType<MonoBehaviour>())
+                        Send(script, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D", pair.other);
+                foreach (var pair in touching.Where(pair => pair.trigger && !overlaps.Contains(pair)))
+                    foreach (var script in pair.trigger.gameObject.components.OfType<MonoBehaviour>())
+                        Send(script, "OnTriggerExit2D", pair.other);
+                touching = overlaps.ToHashSet();
+            }
             foreach (var script in Live<MonoBehaviour>())
                 Send(script, "Update");
             foreach (var due in coroutines.Where(entry => entry.frame <= frame).ToList())
